@@ -6,6 +6,33 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
+public class Module1 {
+    public static Byte UDPGlobalPacketID;
+
+    public static void Sleep(int time)
+    {
+        System.Threading.Thread.Sleep(time);
+    }
+}
+
+// A packet as it travels: its first BYTESTOFOLLOW + 6 bytes are sent.
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+public unsafe struct UDP_PACKET {
+    public Byte STARTBYTE;
+    public Byte CRC1;
+    public Byte CRC2;
+    public Byte PACKETID;
+    public Byte BYTESTOFOLLOW;
+    public Byte COMMAND;
+    public fixed Byte DATA[200];
+}
+
+public enum UDPERRORS { NO_UDPERRORS = 0, REC_SOCKET_ERR, SEND_SOCKET_ERR, STARTBYTEERR, PACKETIDERR, BYTESTOFLLOWERR, CRCERR, MAX_UDPERRORS }
+
+public enum UDPCOMM_TIMING { REC_BLOCKING_TIME = 5000, PING_REC_BLOCKING_TIME = 500, UDPSEND_BLOCKING_TIME = 1000 }
+
+public enum UDPSIZES { MAX_UDPRECSIZE = 256 }
+
 internal class UDPGlobalObject {
     public static Socket socket;
     public static EndPoint Remote;
@@ -74,9 +101,43 @@ public class DBUDP
         if ((Int32)UDPGlobalObject.socket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout) < (Int32)UDPCOMM_TIMING.PING_REC_BLOCKING_TIME)
             UDPGlobalObject.socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, (Int32)UDPCOMM_TIMING.PING_REC_BLOCKING_TIME); //Just in case blocking underflow sets timeout to 0, which won't work.
 
-        // No packet is exchanged here, so this returns true whenever socket setup does not throw.
-        success = true;
+        UDPGlobalObject.socket.EnableBroadcast = true;
+
+        // Sends a device info request; the caller collects the answers with ReceiveData.
+        UDP_PACKET packet;
+        unsafe
+        {
+            packet.BYTESTOFOLLOW = 0;
+            packet.COMMAND = 1;
+            success = SendData(&packet) == (Byte)UDPERRORS.NO_UDPERRORS;
+        }
         return success;    
+    }
+
+    //*****************************************************************************
+    // Called to send Data to DBOS
+    //*****************************************************************************
+
+    public unsafe Byte SendData(UDP_PACKET* UDPPacketTx)
+    {
+        Byte retVal = (Byte)UDPERRORS.NO_UDPERRORS;
+        byte[] Buffer = new Byte[UDPPacketTx->BYTESTOFOLLOW + 6];
+
+        UDPPacketTx->STARTBYTE = 0xAA;
+        UDPPacketTx->PACKETID = Module1.UDPGlobalPacketID;
+        AddCRC(UDPPacketTx);
+        Marshal.Copy((IntPtr)UDPPacketTx, Buffer, 0, Buffer.Length);
+
+        try
+        {
+            UDPGlobalObject.socket.SendTo(Buffer, UDPGlobalObject.Remote);
+        }
+        catch (SocketException)
+        {
+            retVal = (Byte)UDPERRORS.SEND_SOCKET_ERR;
+            UDPGlobalObject.UDPErrors[retVal] = UDPGlobalObject.UDPErrors[retVal] + 1;
+        }
+        return retVal;
     }
 
     //*****************************************************************************

@@ -9,6 +9,24 @@ namespace SimpleWinUSBDemo
 	public partial class Form1 : System.Windows.Forms.Form
 	{
 		/// <summary>
+		/// Gives the 32 bits of every register view their default names D0..D31.
+		/// </summary>
+		private void SetPERUSBDefaultLabel()
+		{
+			PERUSBDataInLabel = new string[32];
+			PERUSBSettingsLabel = new string[32];
+			PERUSBCalibrationLabel = new string[32];
+			PERUSBFactoryLabel = new string[32];
+			for (int i = 0; i < 32; i++)
+			{
+				PERUSBDataInLabel[i] = "D" + i.ToString();
+				PERUSBSettingsLabel[i] = "D" + i.ToString();
+				PERUSBCalibrationLabel[i] = "D" + i.ToString();
+				PERUSBFactoryLabel[i] = "D" + i.ToString();
+			}
+		}
+
+		/// <summary>
 		/// Points the 32 bit labels D0..D31 at the tooltip text of the selected register view.
 		/// Index n of each label array is bit Dn, so every array needs at least 32 entries. With no
 		/// radio button checked, the tooltips keep their previous text.
@@ -185,12 +203,11 @@ namespace SimpleWinUSBDemo
 							Color c = bmpGraph.GetPixel(j,i+k);
 							Color c2 = bmpGraph.GetPixel(j,i+k);
 							Color c3 = bmpGraph.GetPixel(j,i+k);
-							// All three reads are the same pixel, so this average is just the red
-							// value; green and blue never affect the bit.
-							temp2 = (byte)((c.R+c2.R+c3.R)/3);
+							// The bit follows the average of red, green and blue.
+							temp2 = (byte)((c.R+c2.G+c3.B)/3);
 							temp2 = (byte)(0xFF - temp2);
-							// Inverting and keeping the top bit sets the bit for dark pixels. Red
-							// 100 gives 255-100 = 155, bit 1; red 200 gives 55, bit 0. The cut
+							// Inverting and keeping the top bit sets the bit for dark pixels. An
+							// average of 100 gives 255-100 = 155, bit 1; 200 gives 55, bit 0. The cut
 							// lies between 127 (on) and 128 (off).
 							temp2 >>= 7;
 							temp |= temp2;
@@ -322,8 +339,8 @@ namespace SimpleWinUSBDemo
 		} 
 
 		/// <summary>
-		/// Loads a .bmp, analyses and converts it, then appends the first 1024 bytes of buffImage
-		/// to the status list as "index: value", whatever the image size.
+		/// Loads a .bmp and analyses it; when it fits the display, converts it and appends the
+		/// first 1024 bytes of buffImage to the status list as "index: value".
 		/// </summary>
 		private void buttonOpenImage_Click(object sender, System.EventArgs e)
 		{
@@ -341,13 +358,17 @@ namespace SimpleWinUSBDemo
 				textBoxOpenImagePath.Text = openFileDialog1.FileName;
 				this.bmpGraph = new Bitmap(openFileDialog1.FileName);
 				// OpenImage clears the status list, so it has to run before the byte dump below.
-				// ConvertImage runs whether or not the size check passed.
+				// ConvertImage runs only when the size check passed: a larger image would write
+				// past buffImage.
 				OpenImage();
-				ConvertImage();
-				for (i=0;i<1024;i++)
-				{	
-					unsafe{temp=*(buffImage+i);}
-					listBoxStatus.Items.Add(i+": "+temp);
+				if (checkImage1)
+				{
+					ConvertImage();
+					for (i=0;i<1024;i++)
+					{	
+						unsafe{temp=*(buffImage+i);}
+						listBoxStatus.Items.Add(i+": "+temp);
+					}
 				}
 			}
 		}
@@ -387,6 +408,68 @@ namespace SimpleWinUSBDemo
 			thread1 = new Thread(new ThreadStart(HandleSendImage_Thread));
 			thread1.Priority = System.Threading.ThreadPriority.Normal;
 			thread1.Start();
+		}
+
+		/// <summary>
+		/// The device jobs of these threads move 128-byte blocks: command 2 reads the screen,
+		/// 3 writes the image, 4 writes the font.
+		/// </summary>
+		private unsafe void HandleSendImage_Thread()
+		{
+			if (checkImage1 && GetDevice() && TransferBlocks(3, buffImage, bmpGraph.Width * bmpGraph.Height / 8, true))
+				listBoxStatus.Items.Add("image has been sent");
+			else
+				listBoxStatus.Items.Add("image not sent");
+		}
+
+		private unsafe void HandleSendFont_Thread()
+		{
+			if (GetDevice() && TransferBlocks(4, charSet1, 2048, true))
+				listBoxStatus.Items.Add("font has been sent");
+			else
+				listBoxStatus.Items.Add("font not sent");
+		}
+
+		private unsafe void HandleGetScreen_Thread()
+		{
+			if (GetDevice() && TransferBlocks(2, buffScreen, 1024, false))
+			{
+				ConvertScreen();
+				labelScreenInfo.Text = "Screen has been read.";
+			}
+			else
+				labelScreenInfo.Text = "Can´t read the screen.";
+		}
+
+		/// <summary>
+		/// After a good read the timer keeps the In Mode picture live (checkProgram1).
+		/// </summary>
+		private unsafe void HandleGetScreenInMode_Thread()
+		{
+			if (GetDevice() && TransferBlocks(2, buffScreen, 1024, false))
+			{
+				ConvertScreenInMode();
+				checkProgram1 = true;
+			}
+		}
+
+		/// <summary>
+		/// The timer's read of the connected device; a failed read stops the live view.
+		/// </summary>
+		private unsafe void GetFastScreenInMode()
+		{
+			if (TransferBlocks(2, buffScreen, 1024, false))
+				ConvertScreenInMode();
+			else
+				checkProgram1 = false;
+		}
+
+		private unsafe void SendKeyInMode(byte key, byte time)
+		{
+			UDP_PACKET packet;
+			packet.DATA[0] = key;
+			packet.DATA[1] = time;
+			TransferUDP(7, 2, &packet);
 		}
 
 		private void tabPageInMode_Click(object sender, System.EventArgs e)

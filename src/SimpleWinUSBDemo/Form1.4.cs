@@ -1,5 +1,7 @@
 using System;
+using System.Configuration;
 using System.Drawing;
+using System.Net;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.IO;
@@ -15,10 +17,10 @@ namespace SimpleWinUSBDemo
 		{
 			var screenImage = pictureBoxScreen.Image;
 			var screenIndex = indexFileScreen;
-			screenImage.Save("Screen\\screen_" + screenIndex.ToString() + ".bmp");
+			screenImage.Save(Path.Combine("Screen", "screen_" + screenIndex.ToString() + ".bmp"));
 			var screenImage2 = pictureBoxScreen2.Image;
 			var screenIndex2 = indexFileScreen;
-			screenImage2.Save("Screen\\screen2_" + screenIndex2.ToString() + ".bmp");
+			screenImage2.Save(Path.Combine("Screen", "screen2_" + screenIndex2.ToString() + ".bmp"));
 			labelScreenInfo.Text = "Screen has been saved.";
 			indexFileScreen = indexFileScreen + 1;
 		}
@@ -368,6 +370,59 @@ namespace SimpleWinUSBDemo
 			}
 		}
 
+		/// <summary>
+		/// Sends the pairs of Calibration\ID<deviceID>.txt (command 5), 16 a block: DATA[0] is the
+		/// block, then set and measured value (1/20 units) as little-endian uint32.
+		/// </summary>
+		private unsafe void HandleSendCalibration_Thread()
+		{
+			UDP_PACKET packet;
+			string[] lines;
+			string[] parts;
+			int count = 0, index, block, pairs;
+			bool result = GetDevice();
+
+			if (result) {
+				string path = Path.Combine("Calibration", "ID" + deviceID.ToString() + ".txt");
+				if (!File.Exists(path)) {
+					listBoxCalibrationInfo.Items.Add("No calibration file " + path);
+					return;
+				}
+				//Lines "set;whole,dd" as buttonSaveAutoTest_Click writes them
+				lines = File.ReadAllLines(path);
+				for (count = 0; count < lines.Length && count < 128; count++) {
+					parts = lines[count].Split(';', ',');
+					calValue[count] = uint.Parse(parts[0]);
+					calMeasValue[count] = uint.Parse(parts[1]) * 20 + uint.Parse(parts[2]) / 5;
+				}
+			}
+
+			for (block = 0; result && block * 16 < count; block++) {
+				pairs = Math.Min(16, count - block * 16);
+				packet.DATA[0] = (byte)block;
+				for (index = 0; index < pairs; index++) {
+					*(uint*)(packet.DATA + 1 + index * 8) = calValue[block * 16 + index];
+					*(uint*)(packet.DATA + 5 + index * 8) = calMeasValue[block * 16 + index];
+				}
+				result = TransferUDP(5, (byte)(1 + pairs * 8), &packet);
+			}
+
+			if (result)
+				listBoxCalibrationInfo.Items.Add("Calibration has been sent.");
+			else
+				ErrorCalibration(0);
+		}
+
+		private unsafe void HandleSendDeCalibration_Thread()
+		{
+			UDP_PACKET packet;
+
+			if (GetDevice() && TransferUDP(6, 0, &packet))
+				listBoxCalibrationInfo.Items.Add("Calibration has been removed.");
+			else
+				ErrorCalibration(0);
+		}
+
 		private void ErrorTest(byte error)
 		{
 			timerTest.Enabled = false;
@@ -596,6 +651,98 @@ namespace SimpleWinUSBDemo
 			return result;
 		}
 
+		/// <summary>
+		/// With no device connected, pings the DeviceAddress setting, lets the user choose one of
+		/// the devices that answer in Form2 and connects to it. Then reads the ID, model and line
+		/// of the device (command 1); on failure the next call searches again.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool GetDevice()
+		{
+			bool result = true;
+			byte error;
+			int index;
+			UDP_PACKET packet;
+			Form2 form2 = null;
+
+			if (devMediaAddrNum == 0) {
+				result = myDBUDP.ConnectionPing(ConfigurationManager.AppSettings["DeviceAddress"]);
+				while (result && devMediaAddrNum < 256) {
+					error = myDBUDP.ReceiveData(&packet, true, mediaAddr);
+					if (error == (byte)UDPERRORS.REC_SOCKET_ERR)
+						break;
+					if (error == (byte)UDPERRORS.NO_UDPERRORS && packet.COMMAND == 1) {
+						devMediaAddr[devMediaAddrNum] = *mediaAddr;
+						for (index = 0; index < 10; index++)
+							devMediaInfo[devMediaAddrNum * 10 + index] = packet.DATA[index];
+						devMediaAddrNum = devMediaAddrNum + 1;
+					}
+				}
+				if (devMediaAddrNum == 0)
+					return false;
+
+				form2 = new Form2();
+				for (index = 0; index < devMediaAddrNum; index++)
+					form2.DSListBoxSettingsDevices.Items.Add("ID " + BitConverter.ToUInt32(devMediaInfo, index * 10).ToString() + "   DBOS " + devMediaInfo[index * 10 + 4].ToString() + " " + (char)devMediaInfo[index * 10 + 5] + (char)devMediaInfo[index * 10 + 6] + "   " + new IPAddress(devMediaAddr[index]).ToString());
+				form2.DSListBoxSettingsDevices.SelectedIndex = 0;
+				form2.ShowDialog();
+				myDBUDP.ConnectionInit(devMediaAddr[Math.Max(form2.DSListBoxSettingsDevices.SelectedIndex, 0)]);
+			}
+
+			result = TransferUDP(1, 0, &packet);
+			if (result) {
+				deviceID = *(uint*)packet.DATA;
+				firmDeviceID = packet.DATA[4];
+				firmDeviceLine = ((char)packet.DATA[5]).ToString() + (char)packet.DATA[6];
+			} else {
+				devMediaAddrNum = 0;
+			}
+
+			return result;
+		}
+
+		//For UDP Access: sends the command with writeLength bytes of packet->DATA; the answer
+		//of the device lands in packet.
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool TransferUDP(byte command, byte writeLength, UDP_PACKET* packet)
+		{
+			bool result = true;
+
+			packet->COMMAND = command;
+			packet->BYTESTOFOLLOW = writeLength;
+			if (myDBUDP.SendData(packet) != (byte)UDPERRORS.NO_UDPERRORS)
+				result = false;
+			else if (myDBUDP.ReceiveData(packet, false, mediaAddr) != (byte)UDPERRORS.NO_UDPERRORS || packet->COMMAND != command)
+				result = false;
+
+			return result;
+		}
+
+		/// <summary>
+		/// Moves length bytes of buffer in blocks of 128: DATA[0] is the block number and
+		/// DATA[1..128] the bytes at block*128, sent with the command when write is true and taken
+		/// from the answer otherwise.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool TransferBlocks(byte command, byte* buffer, int length, [MarshalAs(UnmanagedType.U1)] bool write)
+		{
+			bool result = true;
+			int block, index, size;
+			UDP_PACKET packet;
+
+			for (block = 0; result && block * 128 < length; block++) {
+				size = Math.Min(128, length - block * 128);
+				packet.DATA[0] = (byte)block;
+				for (index = 0; write && index < size; index++)
+					packet.DATA[index + 1] = buffer[block * 128 + index];
+				result = TransferUDP(command, (byte)(write ? size + 1 : 1), &packet);
+				for (index = 0; result && !write && index < size; index++)
+					buffer[block * 128 + index] = packet.DATA[index + 1];
+			}
+
+			return result;
+		}
+
 		private void labelChartTop1_Click(System.Object sender, System.EventArgs e)
 		{
 
@@ -704,19 +851,6 @@ namespace SimpleWinUSBDemo
 			}
 
 			SetPERUSBToolTips();
-		}
-
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-		{
-			if (disposing) {
-				try {
-					hst();
-				} finally {
-					base.Dispose(true);
-				}
-			} else {
-				base.Dispose(false);
-			}
 		}
 	}
 }

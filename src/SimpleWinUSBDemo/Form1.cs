@@ -57,7 +57,7 @@ namespace SimpleWinUSBDemo
 			
 			indexFileScreen = 1;
 					
-			panelDB.BackgroundImage = Image.FromFile(@"Image\DB_skin_XX.png");	
+			panelDB.BackgroundImage = Image.FromFile(Path.Combine("Image", "DB_skin_XX.png"));	
 			
 			// The Factory tab starts disabled. factoryEnabled becomes true only when the factory
 			// licence file exists and its first line matches.
@@ -155,6 +155,7 @@ namespace SimpleWinUSBDemo
             buffScreen = (byte*)CRuntime.malloc(8256);
             
             charSet1 = (byte*)CRuntime.malloc(4096);
+            Marshal.Copy(File.ReadAllBytes(Path.Combine("Font", "charSet1.bin")), 0, (IntPtr)charSet1, 2048);
 			
 			// Each of these is 512 bytes, which is 128 uint or float entries.
 			calValue = (uint*)CRuntime.malloc(512); 
