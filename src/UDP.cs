@@ -71,7 +71,9 @@ public class DBUDP
         for (int i = 0; i < (int)UDPERRORS.MAX_UDPERRORS; i++)
             UDPGlobalObject.UDPErrors[i] = 0;
 
-        //initialize socket
+        //initialize socket, closing the one of the last connection or ping
+        if (UDPGlobalObject.socket != null)
+            UDPGlobalObject.socket.Close();
         UDPGlobalObject.socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
         UDPGlobalObject.socket.ReceiveTimeout = (Int32)(UDPCOMM_TIMING.REC_BLOCKING_TIME); //Timing in mS
         UDPGlobalObject.Remote = new IPEndPoint(IPAddress.Parse(HostString), 5000);  
@@ -91,7 +93,9 @@ public class DBUDP
         for (int i = 0; i < (int)UDPERRORS.MAX_UDPERRORS; i++)
             UDPGlobalObject.UDPErrors[i] = 0;
 
-        //initialize socket
+        //initialize socket, closing the one of the last connection or ping
+        if (UDPGlobalObject.socket != null)
+            UDPGlobalObject.socket.Close();
         UDPGlobalObject.socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
         UDPGlobalObject.socket.ReceiveTimeout = (Int32)(UDPCOMM_TIMING.PING_REC_BLOCKING_TIME); //Timing in mS
         UDPGlobalObject.socket.SendTimeout = (Int32)(UDPCOMM_TIMING.UDPSEND_BLOCKING_TIME); //Timing in mS

@@ -178,8 +178,8 @@ namespace SimpleWinUSBDemo
 		/// <summary>
 		/// Packs bmpGraph into the display's one-bit format. Each byte holds a vertical strip of 8
 		/// pixels in one column, and buffImage is filled band by band, Width bytes per band.
-		/// buffImage must hold Width * Height / 8 bytes; a 128 x 64 image gives 8 bands of 128,
-		/// that is 1024 bytes.
+		/// buffImage must hold Width * ((Height + 7) / 8) bytes; a 128 x 64 image gives 8 bands of
+		/// 128, that is 1024 bytes.
 		/// </summary>
 		private void ConvertImage()
 		{
@@ -188,8 +188,8 @@ namespace SimpleWinUSBDemo
 			byte temp2;
 			unsafe
 			{
-				// Height has to be a multiple of 8, because every band reads rows i to i+7 and
-				// GetPixel throws for a row past the bottom edge.
+				// Every band reads rows i to i+7; rows past the bottom edge stay blank (bit 0), so a
+				// height that is no multiple of 8 fills its last band in part.
 				for(i=0;i<bmpGraph.Height;i+=8)
 					for(j=0;j<bmpGraph.Width;j++)
 					{
@@ -200,6 +200,8 @@ namespace SimpleWinUSBDemo
   						for(k=7;k>=0;k--)
 						{
 							temp <<= 1;
+							if (i+k >= bmpGraph.Height)
+								continue;
 							Color c = bmpGraph.GetPixel(j,i+k);
 							Color c2 = bmpGraph.GetPixel(j,i+k);
 							Color c3 = bmpGraph.GetPixel(j,i+k);
@@ -356,11 +358,15 @@ namespace SimpleWinUSBDemo
 				// blocks painting until it ends.
 				base.Refresh();
 				textBoxOpenImagePath.Text = openFileDialog1.FileName;
+				Bitmap bmpGraphOld = this.bmpGraph;
 				this.bmpGraph = new Bitmap(openFileDialog1.FileName);
 				// OpenImage clears the status list, so it has to run before the byte dump below.
 				// ConvertImage runs only when the size check passed: a larger image would write
 				// past buffImage.
 				OpenImage();
+				// The previous image is no longer shown, so it is released with its file.
+				if (bmpGraphOld != null)
+					bmpGraphOld.Dispose();
 				if (checkImage1)
 				{
 					ConvertImage();
@@ -416,7 +422,7 @@ namespace SimpleWinUSBDemo
 		/// </summary>
 		private unsafe void HandleSendImage_Thread()
 		{
-			if (checkImage1 && GetDevice() && TransferBlocks(3, buffImage, bmpGraph.Width * bmpGraph.Height / 8, true))
+			if (checkImage1 && GetDevice() && TransferBlocks(3, buffImage, bmpGraph.Width * ((bmpGraph.Height + 7) / 8), true))
 				listBoxStatus.Items.Add("image has been sent");
 			else
 				listBoxStatus.Items.Add("image not sent");

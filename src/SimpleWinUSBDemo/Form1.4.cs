@@ -124,6 +124,9 @@ namespace SimpleWinUSBDemo
 						result = TransferCOM(4, 0);
 						break;
 				}
+			} else {
+				listBoxCalibrationInfo.Items.Add("Wrong input parameters");
+				return;
 			}
 
 			if (!result)
@@ -626,7 +629,6 @@ namespace SimpleWinUSBDemo
 							Module1.Sleep(800);
 							SerialPort.Read(dataCOM, 0, readLength);
 						}
-						SerialPort.Close();
 						break;
 
 					case 1:
@@ -640,12 +642,17 @@ namespace SimpleWinUSBDemo
 							Module1.Sleep(100);
 							SerialPort1.Read(dataCOM, 0, readLength);
 						}
-						SerialPort1.Close();
 						break;
 				}
-			} catch (IOException ex) {
+			} catch (Exception ex) when (ex is IOException || ex is TimeoutException || ex is UnauthorizedAccessException) {
 				result = false;
 				listBoxCalibrationInfo.Items.Add(ex.Message.ToString());
+			} finally {
+				//The port is closed also when a transfer fails, so the next one can open it
+				if (SerialPort != null)
+					SerialPort.Close();
+				if (SerialPort1 != null)
+					SerialPort1.Close();
 			}
 
 			return result;

@@ -122,6 +122,13 @@ public class DeviceJobTests
 
             Ui.Call(form, "HandleGetScreen_Thread");
             Assert.Equal(Color.Black.ToArgb(), Picture(form, "pictureBoxScreen").GetPixel(1, 0).ToArgb());
+
+            // a height of 60: the last band holds rows 56..59, the bytes up to the last column go
+            Bitmap image = Ui.Image(128, 60);
+            image.SetPixel(127, 56, Color.Black);
+            Ui.OpenImage(form, image);
+            Ui.Call(form, "HandleSendImage_Thread");
+            Assert.Equal(1, device.Screen[1023]);
         });
     }
 

@@ -122,14 +122,14 @@ public class FormTests
     }
 
     [Fact]
-    public void MeterErrorsSayCOMPortError()
+    public void MeterErrorsSayWhatFailed()
     {
         using (var form = new Form1())
         {
             var info = Ui.Get<ListBox>(form, "listBoxCalibrationInfo");
             Ui.Get<TextBox>(form, "textBoxMeasRange").Text = "x";
             Ui.Click(form, "buttonSetMeasRange");
-            Assert.Equal(new[] { "COM port error." }, info.Items.Cast<string>());
+            Assert.Equal(new[] { "Wrong input parameters" }, info.Items.Cast<string>());
 
             Ui.Get<TextBox>(form, "textBoxCOMPortX").Text = "99";
             Ui.Click(form, "buttonDEVXInit");
