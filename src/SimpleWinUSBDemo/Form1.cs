@@ -11,7 +11,7 @@ namespace SimpleWinUSBDemo
 {
 	/// <summary>
 	/// Thin wrapper over the C runtime malloc, so buffers live outside the managed heap and are
-	/// never moved by the garbage collector. The memory is not zeroed, and nothing shown frees it.
+	/// never moved by the garbage collector. The memory is not zeroed; free gives a block back.
 	/// </summary>
 	internal static unsafe class CRuntime
 	{
@@ -30,6 +30,9 @@ namespace SimpleWinUSBDemo
 		{
 			return NativeMalloc((UIntPtr)size);
 		}
+
+		[DllImport("msvcrt.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void free(void* block);
 	}
 
 	public partial class Form1 : Form
@@ -224,6 +227,7 @@ namespace SimpleWinUSBDemo
 			enableFactoryButtonInit = false;
 		 	enableSettingsButtonInit = false;
             
+            CRuntime.free(animParam);
             animParam = (int*)CRuntime.malloc(1024);
             
             // 364 bytes give 91 floats, one more than the signalLength of 90 set below.
