@@ -203,10 +203,8 @@ namespace SimpleWinUSBDemo
 							if (i+k >= bmpGraph.Height)
 								continue;
 							Color c = bmpGraph.GetPixel(j,i+k);
-							Color c2 = bmpGraph.GetPixel(j,i+k);
-							Color c3 = bmpGraph.GetPixel(j,i+k);
 							// The bit follows the average of red, green and blue.
-							temp2 = (byte)((c.R+c2.G+c3.B)/3);
+							temp2 = (byte)((c.R+c.G+c.B)/3);
 							temp2 = (byte)(0xFF - temp2);
 							// Inverting and keeping the top bit sets the bit for dark pixels. An
 							// average of 100 gives 255-100 = 155, bit 1; 200 gives 55, bit 0. The cut
@@ -226,8 +224,7 @@ namespace SimpleWinUSBDemo
 		/// </summary>
 		private void OpenImage()
 		{
-			int i,j,k,l,m;
-			byte temp2,temp3, temp;
+			int i,j,k,l;
 			int select;
 			int imageWidth = bmpGraph.Width;
 			labelImageParam1.Text = imageWidth.ToString()+" pixs";
@@ -243,10 +240,8 @@ namespace SimpleWinUSBDemo
 				k=1; 
 				Color c = bmpGraph.GetPixel(0,0);
 				*(buffRED2) = c.R;
-				Color c2 = bmpGraph.GetPixel(0,0);
-				*(buffGREEN2) = c2.G;
-				Color c3 = bmpGraph.GetPixel(0,0);
-				*(buffBLUE2) = c3.B;
+				*(buffGREEN2) = c.G;
+				*(buffBLUE2) = c.B;
 				select = 1;
  				for (i=0; i<bmpGraph.Height; i++)
 					for (j=0; j<bmpGraph.Width; j++)
@@ -262,14 +257,12 @@ namespace SimpleWinUSBDemo
  							// times distinct colours.
  							for (l=0; l<k; l++)
 							{ 
-								Color c4 = bmpGraph.GetPixel(j,i);	  
-								if ((*(buffRED2+l)) == c4.R) 
+								Color pixel = bmpGraph.GetPixel(j,i);	  
+								if ((*(buffRED2+l)) == pixel.R) 
 								{
-									Color c5 = bmpGraph.GetPixel(j,i);
-									if ((*(buffGREEN2+l)) == c5.G) 
+									if ((*(buffGREEN2+l)) == pixel.G) 
 									{ 
-										Color c6 = bmpGraph.GetPixel(j,i);
-										if ((*(buffBLUE2+l)) == c6.B) 
+										if ((*(buffBLUE2+l)) == pixel.B) 
 										{
 											select = 0; 
 											break;
@@ -279,12 +272,10 @@ namespace SimpleWinUSBDemo
 							} 
 							if (select == 1)
 							{ 
-								Color c7 = bmpGraph.GetPixel(j,i);
-								*(buffRED2 + k) = c7.R;
-								Color c8 = bmpGraph.GetPixel(j,i);
-								*(buffGREEN2 + k) = c8.G;
-								Color c9 = bmpGraph.GetPixel(j,i);
-								*(buffBLUE2 + k) = c9.B; 
+								Color pixel = bmpGraph.GetPixel(j,i);
+								*(buffRED2 + k) = pixel.R;
+								*(buffGREEN2 + k) = pixel.G;
+								*(buffBLUE2 + k) = pixel.B; 
 								k+=1; 
 							}
 						}
@@ -295,22 +286,17 @@ namespace SimpleWinUSBDemo
 				listBoxColors.Items.Clear();
 				if (bmpGraphColor <= 256)
 				{
-					m=bmpGraphColor;
-					labelImageParam4.Text = m.ToString() ;
+					labelImageParam4.Text = bmpGraphColor.ToString() ;
 					// With multiImageFlag set, the count label is still updated but the colour
 					// list stays empty.
 					if (!multiImageFlag)
 					{
 						for (i=0; i<bmpGraphColor; i++)
 						{ 
-							m=i;
-							listBoxColors.Items.Add("Color "+m+":");
+							listBoxColors.Items.Add("Color "+i+":");
 							// Entries appear in order of first occurrence, scanning row by row
 							// from the top-left, and are printed as red, green, blue.
-							temp3=(*(buffBLUE2+i));
-							temp2=(*(buffGREEN2+i));
-							temp=(*(buffRED2+i));
-							listBoxColors.Items.Add(temp+", "+temp2+", "+temp3);
+							listBoxColors.Items.Add((*(buffRED2+i))+", "+(*(buffGREEN2+i))+", "+(*(buffBLUE2+i)));
 						}
 					}
 				}
@@ -386,32 +372,28 @@ namespace SimpleWinUSBDemo
 		/// </summary>
 		private void buttonSendFont_Click(object sender, System.EventArgs e)
 		{			
-			Thread thread1 = null;
-			thread1 = new Thread(new ThreadStart(HandleSendFont_Thread));
+			Thread thread1 = new Thread(new ThreadStart(HandleSendFont_Thread));
 			thread1.Priority = System.Threading.ThreadPriority.Normal;
 			thread1.Start();
 		}
 
 		private void buttonDeCalibrationSend_Click(object sender, System.EventArgs e)
 		{			
-			Thread thread1 = null;
-			thread1 = new Thread(new ThreadStart(HandleSendDeCalibration_Thread));
+			Thread thread1 = new Thread(new ThreadStart(HandleSendDeCalibration_Thread));
 			thread1.Priority = System.Threading.ThreadPriority.Normal;
 			thread1.Start();
 		}
 
 		private void buttonCalibrationSend_Click(object sender, System.EventArgs e)
 		{			
-			Thread thread1 = null;
-			thread1 = new Thread(new ThreadStart(HandleSendCalibration_Thread));
+			Thread thread1 = new Thread(new ThreadStart(HandleSendCalibration_Thread));
 			thread1.Priority = System.Threading.ThreadPriority.Normal;
 			thread1.Start();
 		}
 
 		private void buttonSendImage_Click(object sender, System.EventArgs e)
 		{
-			Thread thread1 = null;
-			thread1 = new Thread(new ThreadStart(HandleSendImage_Thread));
+			Thread thread1 = new Thread(new ThreadStart(HandleSendImage_Thread));
 			thread1.Priority = System.Threading.ThreadPriority.Normal;
 			thread1.Start();
 		}
@@ -520,16 +502,14 @@ namespace SimpleWinUSBDemo
 
 		private void buttonGetScreen_Click(object sender, System.EventArgs e)
 		{			
-			Thread thread1 = null;
-			thread1 = new Thread(new ThreadStart(HandleGetScreen_Thread));
+			Thread thread1 = new Thread(new ThreadStart(HandleGetScreen_Thread));
 			thread1.Priority = System.Threading.ThreadPriority.Normal;
 			thread1.Start();
 		}
 
 		private void buttonGetScreenInMode_Click(object sender, System.EventArgs e)
 		{
-			Thread thread1 = null;
-			thread1 = new Thread(new ThreadStart(HandleGetScreenInMode_Thread));
+			Thread thread1 = new Thread(new ThreadStart(HandleGetScreenInMode_Thread));
 			thread1.Priority = System.Threading.ThreadPriority.Normal;
 			thread1.Start();
 		}

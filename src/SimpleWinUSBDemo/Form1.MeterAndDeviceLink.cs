@@ -15,12 +15,8 @@ namespace SimpleWinUSBDemo
 	{
 		private void buttonSaveScreen_Click(System.Object sender, System.EventArgs e)
 		{
-			var screenImage = pictureBoxScreen.Image;
-			var screenIndex = indexFileScreen;
-			screenImage.Save(Path.Combine("Screen", "screen_" + screenIndex.ToString() + ".bmp"));
-			var screenImage2 = pictureBoxScreen2.Image;
-			var screenIndex2 = indexFileScreen;
-			screenImage2.Save(Path.Combine("Screen", "screen2_" + screenIndex2.ToString() + ".bmp"));
+			pictureBoxScreen.Image.Save(Path.Combine("Screen", "screen_" + indexFileScreen.ToString() + ".bmp"));
+			pictureBoxScreen2.Image.Save(Path.Combine("Screen", "screen2_" + indexFileScreen.ToString() + ".bmp"));
 			labelScreenInfo.Text = "Screen has been saved.";
 			indexFileScreen = indexFileScreen + 1;
 		}
@@ -614,7 +610,6 @@ namespace SimpleWinUSBDemo
 			bool result = true;
 			SerialPort SerialPort = null;
 			SerialPort SerialPort1 = null;
-			SerialPort1 = null;
 
 			try {
 				switch (comboBoxDEVX.SelectedIndex) {

@@ -258,8 +258,6 @@ namespace SimpleWinUSBDemo
             TRB = false; 
             RTCSynchro = false;
             RTC_on_PC = default(DateTime);
-            DateTime dtimeRTC_onPC = new DateTime();
-            RTC_on_PC = dtimeRTC_onPC;
             
             penConfig = new Pen(this.BackColor);
                            
