@@ -201,7 +201,7 @@ public class DBUDP
             // A valid packet's datagram length is BYTESTOFOLLOW plus 6, and it may not exceed
             // sizeof(UDP_PACKET). For example, BYTESTOFOLLOW = 10 needs exactly 16 bytes received.
             // The sender's address goes to addr only when this length check passes.
-            if ((Convert.ToUInt16(bytesRec) != ((UDPPacketRx->BYTESTOFOLLOW) + 6)) || (bytesRec > sizeof(UDP_PACKET)))
+            if ((bytesRec != ((UDPPacketRx->BYTESTOFOLLOW) + 6)) || (bytesRec > sizeof(UDP_PACKET)))
                 retVal = (byte)UDPERRORS.BYTESTOFLLOWERR;
             else
                 *addr = (UInt32)((IPEndPoint)(UDPGlobalObject.Remote)).Address.Address;
@@ -239,7 +239,7 @@ public class DBUDP
         int iter;
         byte XORBytes = 95;
         byte SumBytes = 245;
-        byte* XORPacket = (byte*)(&udpPacket->PACKETID);
+        byte* XORPacket = &udpPacket->PACKETID;
 
         iter = 0;//First byte in CRC checksum List
         // The checksum covers BYTESTOFOLLOW + 3 bytes starting at PACKETID. XOR is seeded with 95,

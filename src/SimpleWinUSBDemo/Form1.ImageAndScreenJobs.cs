@@ -311,7 +311,7 @@ namespace SimpleWinUSBDemo
 				// paramGraph is read as an int table with paramGraphLength fields per display.
 				// Field 0 of the selectGraph record is the maximum width and field 1 the maximum
 				// height; a size equal to the limit passes.
-				if ((bmpGraph.Width > *((int*)paramGraph+(selectGraph*paramGraphLength+0))) || (bmpGraph.Height > *((int*)paramGraph+(selectGraph*paramGraphLength+1))))
+				if ((bmpGraph.Width > *(paramGraph+(selectGraph*paramGraphLength+0))) || (bmpGraph.Height > *(paramGraph+(selectGraph*paramGraphLength+1))))
 				{
 					checkImage1 = false;
 					listBoxStatus.Items.Add("image has");

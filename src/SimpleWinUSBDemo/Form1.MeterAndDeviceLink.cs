@@ -200,11 +200,11 @@ namespace SimpleWinUSBDemo
 					//Send stx "R" range
 					dataCOM[0] = (byte)2;
 					//stx
-					dataCOM[1] = Convert.ToByte((byte)'R');
+					dataCOM[1] = (byte)'R';
 					//R
 					dataCOM[2] = Convert.ToByte(calRange + '0');
 					//range
-					dataCOM[3] = Convert.ToByte((byte)13);
+					dataCOM[3] = (byte)13;
 					//cr
 					result = TransferCOM(4, 0);
 
@@ -257,11 +257,11 @@ namespace SimpleWinUSBDemo
 					//Send stx "R" range
 					dataCOM[0] = (byte)2;
 					//stx
-					dataCOM[1] = Convert.ToByte((byte)'R');
+					dataCOM[1] = (byte)'R';
 					//R
 					dataCOM[2] = Convert.ToByte(calRange + '0');
 					//range
-					dataCOM[3] = Convert.ToByte((byte)13);
+					dataCOM[3] = (byte)13;
 					//cr
 
 					result = TransferCOM(4, 0);
@@ -482,17 +482,17 @@ namespace SimpleWinUSBDemo
 				case 1:
 					//Get Power
 					if (range == 0) {
-						result = (uint)(vBP * 20 + vPP / 50);
+						result = vBP * 20 + vPP / 50;
 					} else if (range == 1) {
-						result = (uint)(vPP / 5);
+						result = vPP / 5;
 					} else if (range == 2) {
-						result = (uint)(vBP * 20 * 1000 + vPP * 2);
+						result = vBP * 20 * 1000 + vPP * 2;
 					} else if (range == 3) {
-						result = (uint)(vBP * 20 * 1000 + vPP * 20);
+						result = vBP * 20 * 1000 + vPP * 20;
 					} else if (range == 4) {
-						result = (uint)(vPP * 200);
+						result = vPP * 200;
 					} else if (range == 5) {
-						result = (uint)(vBP * 20 * 1000 * 1000 + vPP * 20 * 1000);
+						result = vBP * 20 * 1000 * 1000 + vPP * 20 * 1000;
 					} else {
 						result = 0;
 					}
@@ -525,10 +525,10 @@ namespace SimpleWinUSBDemo
 					counterZero = true;
 
 					//ignore Sign
-					value = (byte)(buffer[loop]);
+					value = buffer[loop];
 					vBPs = (uint)(value - 48);
 					loop = 3;
-					value = (byte)(buffer[loop]);
+					value = buffer[loop];
 
 					while (value >= 48 && value <= 57 && loop < 10) {
 						if (value == 48 && counterZero)
@@ -539,7 +539,7 @@ namespace SimpleWinUSBDemo
 						vPPs = vPPs * 10;
 						vPPs = vPPs + (uint)(value - 48);
 						loop = loop + 1;
-						value = (byte)(buffer[loop]);
+						value = buffer[loop];
 					}
 
 					//Unit
@@ -566,7 +566,7 @@ namespace SimpleWinUSBDemo
 					counterZero = true;
 
 					//Before ','
-					value = (byte)(buffer[loop]);
+					value = buffer[loop];
 
 					while (value != '.' & loop <= 15) {
 						if (value >= 48 & value <= 57) {
@@ -574,13 +574,13 @@ namespace SimpleWinUSBDemo
 							vBPs = vBPs + (uint)(value - 48);
 						}
 						loop = loop + 1;
-						value = (byte)(buffer[loop]);
+						value = buffer[loop];
 					}
 
 					loop = loop + 1;
 
 					//After ','
-					value = (byte)(buffer[loop]);
+					value = buffer[loop];
 
 					while (value >= 48 && value <= 57 && loop <= 15) {
 						if (value == 48 && counterZero)
@@ -591,7 +591,7 @@ namespace SimpleWinUSBDemo
 						vPPs = vPPs * 10;
 						vPPs = vPPs + (uint)(value - 48);
 						loop = loop + 1;
-						value = (byte)(buffer[loop]);
+						value = buffer[loop];
 					}
 					break;
 			}
@@ -641,7 +641,7 @@ namespace SimpleWinUSBDemo
 				}
 			} catch (Exception ex) when (ex is IOException || ex is TimeoutException || ex is UnauthorizedAccessException) {
 				result = false;
-				listBoxCalibrationInfo.Items.Add(ex.Message.ToString());
+				listBoxCalibrationInfo.Items.Add(ex.Message);
 			} finally {
 				//The port is closed also when a transfer fails, so the next one can open it
 				if (SerialPort != null)

@@ -156,7 +156,7 @@ namespace SimpleWinUSBDemo
                 }
             }
 
-			pictureBoxScreenInMode.Image = (Image)(bmpScreenInModeBig);
+			pictureBoxScreenInMode.Image = bmpScreenInModeBig;
 		}
 
 		/// <summary>
@@ -435,8 +435,8 @@ namespace SimpleWinUSBDemo
 					nnnn=nnnn+2;
 				}
 			}
-			pictureBoxScreen.Image = (Image)(bmpScreen);
-			pictureBoxScreen2.Image = (Image)(bmpScreen4);
+			pictureBoxScreen.Image = bmpScreen;
+			pictureBoxScreen2.Image = bmpScreen4;
 		}
 
 

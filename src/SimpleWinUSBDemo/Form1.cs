@@ -242,7 +242,7 @@ namespace SimpleWinUSBDemo
             
             selectedFolderPath = "";
             
-	        firmDeviceID = (byte)0;
+	        firmDeviceID = 0;
             firmDeviceName = "";
             firmDeviceForm = "";
             firmDeviceLine = "";
@@ -291,7 +291,7 @@ namespace SimpleWinUSBDemo
 		    
 		    basicCode = "<BASIC_CODE>";
 		    
-		    generalDeviceType = (byte)0;
+		    generalDeviceType = 0;
 		}
 		
 		/// <summary>
