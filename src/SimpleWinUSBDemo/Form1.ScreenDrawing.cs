@@ -168,8 +168,8 @@ namespace SimpleWinUSBDemo
 			int i, j, k, n=0, p, c;
 			byte MASK;
 			byte numSet=0;
-			uint nnnn;
-			int nnn;
+			int screenRow;
+			int glyphColumn;
 			
 			if (firmDeviceID == 147)
 			{
@@ -358,8 +358,8 @@ namespace SimpleWinUSBDemo
 					}
 				}
 
-				nnnn=0;
-				nnn = 0;
+				screenRow=0;
+				glyphColumn = 0;
 				// Widens each 5-pixel glyph row to 9: after each pixel except the last, a gap
 				// column repeats the pixel if its right neighbour matches, otherwise takes the
 				// middle tone (190,173,77). Pitch 11 leaves 2 background columns per character.
@@ -369,25 +369,25 @@ namespace SimpleWinUSBDemo
 					{
 						for(p=0; p<5; p++)
 						{
-							bmpScreen3.SetPixel(k*11+nnn,j,bmpScreen2.GetPixel(k*5+p, j));
-							nnn++;
+							bmpScreen3.SetPixel(k*11+glyphColumn,j,bmpScreen2.GetPixel(k*5+p, j));
+							glyphColumn++;
 						
 							if(p != 4)
 							{
 								if(bmpScreen2.GetPixel(k*5+p, j) == bmpScreen2.GetPixel(k*5+(p+1), j))
 								{
-									bmpScreen3.SetPixel(k*11+nnn,j,bmpScreen2.GetPixel(k*5+p, j));
-									nnn++;
+									bmpScreen3.SetPixel(k*11+glyphColumn,j,bmpScreen2.GetPixel(k*5+p, j));
+									glyphColumn++;
 								}
 								else
 								{
-									bmpScreen3.SetPixel(k*11+nnn,j,Color.FromArgb(190,173,77));
-									nnn++;
+									bmpScreen3.SetPixel(k*11+glyphColumn,j,Color.FromArgb(190,173,77));
+									glyphColumn++;
 								}
 							}
 						}
 						// Reset per row; it is also 0 when the bottom-line loop starts.
-						nnn=0;
+						glyphColumn=0;
 					}
 				}
 				
@@ -399,24 +399,24 @@ namespace SimpleWinUSBDemo
 						{
 							// Bottom line drawn at rows 11-18, leaving a 3-row gap below the top
 							// line.
-							bmpScreen3.SetPixel(k*11+nnn,j+3,bmpScreen2.GetPixel(k*5+c, j));
-							nnn++;
+							bmpScreen3.SetPixel(k*11+glyphColumn,j+3,bmpScreen2.GetPixel(k*5+c, j));
+							glyphColumn++;
 						
 							if(c != 4)
 							{
 								if(bmpScreen2.GetPixel(k*5+c, j) == bmpScreen2.GetPixel(k*5+(c+1), j))
 								{
-									bmpScreen3.SetPixel(k*11+nnn,j+3,bmpScreen2.GetPixel(k*5+c, j));
-									nnn++;
+									bmpScreen3.SetPixel(k*11+glyphColumn,j+3,bmpScreen2.GetPixel(k*5+c, j));
+									glyphColumn++;
 								}
 								else
 								{
-									bmpScreen3.SetPixel(k*11+nnn,j+3,Color.FromArgb(190,173,77));
-									nnn++;
+									bmpScreen3.SetPixel(k*11+glyphColumn,j+3,Color.FromArgb(190,173,77));
+									glyphColumn++;
 								}
 							}
 						}
-						nnn=0;
+						glyphColumn=0;
 					}
 				}
 
@@ -424,15 +424,15 @@ namespace SimpleWinUSBDemo
 				// character 11, which ends at 11*11+8 = 129.
 				bmpScreen4 = new Bitmap(130, 19*2);
 
-				nnnn=0;
+				screenRow=0;
 				for(k=0; k<bmpScreen4.Height/2; k++)
 				{
 					for(j=0;j<bmpScreen4.Width; j++)
 					{
-						bmpScreen4.SetPixel(j, (int)nnnn, bmpScreen3.GetPixel(j,k));
-						bmpScreen4.SetPixel(j, (int)nnnn+1, bmpScreen3.GetPixel(j,k));
+						bmpScreen4.SetPixel(j, screenRow, bmpScreen3.GetPixel(j,k));
+						bmpScreen4.SetPixel(j, screenRow+1, bmpScreen3.GetPixel(j,k));
 					}
-					nnnn=nnnn+2;
+					screenRow=screenRow+2;
 				}
 			}
 			pictureBoxScreen.Image = bmpScreen;
