@@ -53,18 +53,18 @@ public class DBUDP
     //*****************************************************************************
     public void ConnectionInit(UInt32 ipAddress)
     {       
-        UInt32 dots, LSB, subnet, UIPADDR;
+        UInt32 octet4, octet3, octet2, octet1;
         String HostString;
 
-        dots = (UInt32)(ipAddress >> 24 & 0xFF);
-        subnet = (UInt32)(ipAddress >> 16 & 0xFF);
-        LSB = (UInt32)(ipAddress >> 8 & 0xFF);
-        UIPADDR  = (UInt32)(ipAddress & 0xFF);
+        octet4 = ipAddress >> 24 & 0xFF;
+        octet3 = ipAddress >> 16 & 0xFF;
+        octet2 = ipAddress >> 8 & 0xFF;
+        octet1  = ipAddress & 0xFF;
 
-        HostString = UIPADDR.ToString() + '.';
-        HostString += LSB.ToString() + '.';
-        HostString += subnet.ToString() + '.';
-        HostString += dots.ToString();      
+        HostString = octet1.ToString() + '.';
+        HostString += octet2.ToString() + '.';
+        HostString += octet3.ToString() + '.';
+        HostString += octet4.ToString();      
 
         //initialize UDP errors
         UDPGlobalObject.UDPErrors = new UInt32[(int)(UDPERRORS.MAX_UDPERRORS)];            
@@ -79,8 +79,8 @@ public class DBUDP
         UDPGlobalObject.Remote = new IPEndPoint(IPAddress.Parse(HostString), 5000);  
 
         //Check socket blocking times are less than UDPCommTiming
-        if ((Int32)UDPGlobalObject.socket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout) < 5000)
-            UDPGlobalObject.socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 5000); //Just in case blocking underflow sets timeout to 0, which won't work.
+        if ((Int32)UDPGlobalObject.socket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout) < (Int32)UDPCOMM_TIMING.REC_BLOCKING_TIME)
+            UDPGlobalObject.socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, (Int32)UDPCOMM_TIMING.REC_BLOCKING_TIME); //Just in case blocking underflow sets timeout to 0, which won't work.
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
