@@ -18,7 +18,7 @@ namespace SimpleWinUSBDemo
             InitializeComponent();
         }
 
-        private void hss()
+        private void DisposeComponents()
         {
             {
              if (components != null) {
@@ -91,7 +91,7 @@ namespace SimpleWinUSBDemo
             {
                 try
                 {
-                    this.hss();
+                    this.DisposeComponents();
                 }
                 finally
                 {
