@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.IO;
 using System.IO.Ports;
-using SimpleWinUSBDemo;
 using dotnetCHARTING;
 
 namespace SimpleWinUSBDemo
@@ -856,4 +855,3 @@ namespace SimpleWinUSBDemo
 		}
 	}
 }
-#pragma warning restore 1591
