@@ -33,7 +33,7 @@ namespace SimpleWinUSBDemo
 		//For COM Access
 		private void buttonDEVXInit_Click(System.Object sender, System.EventArgs e)
 		{
-			bool result = default(bool);
+			bool result = false;
 			switch (comboBoxDEVX.SelectedIndex) {
 				case 0:
 					//For pSerie
@@ -131,7 +131,7 @@ namespace SimpleWinUSBDemo
 		[return: MarshalAs(UnmanagedType.U1)]
 		private bool SetMeterRangeCal(uint value)
 		{
-			bool result = default(bool);
+			bool result = false;
 			uint hyst = 0;
 
 			if ((calibrationStep != 0 & calValueOld == value)) {
@@ -216,7 +216,7 @@ namespace SimpleWinUSBDemo
 		[return: MarshalAs(UnmanagedType.U1)]
 		private bool SetMeterRangeTest(uint value)
 		{
-			bool result = default(bool);
+			bool result = false;
 
 			switch (comboBoxDEVX.SelectedIndex) {
 				case 0:
@@ -446,7 +446,7 @@ namespace SimpleWinUSBDemo
 
 		private uint ConvertMeasValue(uint vBP, uint vPP, uint zPP, byte range)
 		{
-			uint result = default(uint);
+			uint result = 0;
 			int loop = 0;
 
 			switch (comboBoxDEVX.SelectedIndex) {
@@ -505,12 +505,12 @@ namespace SimpleWinUSBDemo
 		unsafe private bool TryParseMeasValue(byte* buffer, uint* vBP, uint* vPP, byte* zPP, byte* unit)
 		{
 			bool result = true;
-			byte value = default(byte);
-			uint vBPs = default(uint);
-			uint vPPs = default(uint);
-			byte zPPs = default(byte);
+			byte value = 0;
+			uint vBPs = 0;
+			uint vPPs = 0;
+			byte zPPs = 0;
 			uint loop = 0;
-			bool counterZero = default(bool);
+			bool counterZero = false;
 
 			switch (comboBoxDEVX.SelectedIndex) {
 				case 0:
