@@ -42,9 +42,9 @@ namespace SimpleWinUSBDemo
 					dataCOM[1] = (byte)'C';
 					dataCOM[2] = (byte)'L';
 					dataCOM[3] = (byte)'S';
-					dataCOM[4] = (byte)13;
+					dataCOM[4] = 13;
 					//cr
-					dataCOM[5] = (byte)10;
+					dataCOM[5] = 10;
 					//lf
 
 					result = TransferCOM(6, 0);
@@ -58,9 +58,9 @@ namespace SimpleWinUSBDemo
 					dataCOM[5] = (byte)'R';
 					dataCOM[6] = (byte)'E';
 					dataCOM[7] = (byte)'M';
-					dataCOM[8] = (byte)13;
+					dataCOM[8] = 13;
 					//cr
-					dataCOM[9] = (byte)10;
+					dataCOM[9] = 10;
 					//lf
 
 					result = TransferCOM(10, 0);
@@ -96,9 +96,9 @@ namespace SimpleWinUSBDemo
 						dataCOM[9] = (byte)'1';
 						dataCOM[10] = (byte)'E';
 						dataCOM[11] = (byte)(range + '2');
-						dataCOM[12] = (byte)13;
+						dataCOM[12] = 13;
 						//cr
-						dataCOM[13] = (byte)10;
+						dataCOM[13] = 10;
 						//lf
 
 						result = TransferCOM(14, 0);
@@ -107,13 +107,13 @@ namespace SimpleWinUSBDemo
 					case 1:
 						//For PERUSB
 						//Send stx "R" range
-						dataCOM[0] = (byte)2;
+						dataCOM[0] = 2;
 						//stx
 						dataCOM[1] = (byte)'R';
 						//R
 						dataCOM[2] = (byte)(range + '0');
 						//range
-						dataCOM[3] = (byte)13;
+						dataCOM[3] = 13;
 						//cr
 
 						result = TransferCOM(4, 0);
@@ -197,13 +197,13 @@ namespace SimpleWinUSBDemo
 						calRange = 5;
 					}
 					//Send stx "R" range
-					dataCOM[0] = (byte)2;
+					dataCOM[0] = 2;
 					//stx
 					dataCOM[1] = (byte)'R';
 					//R
 					dataCOM[2] = Convert.ToByte(calRange + '0');
 					//range
-					dataCOM[3] = (byte)13;
+					dataCOM[3] = 13;
 					//cr
 					result = TransferCOM(4, 0);
 
@@ -254,13 +254,13 @@ namespace SimpleWinUSBDemo
 						calRange = 5;
 					}
 					//Send stx "R" range
-					dataCOM[0] = (byte)2;
+					dataCOM[0] = 2;
 					//stx
 					dataCOM[1] = (byte)'R';
 					//R
 					dataCOM[2] = Convert.ToByte(calRange + '0');
 					//range
-					dataCOM[3] = (byte)13;
+					dataCOM[3] = 13;
 					//cr
 
 					result = TransferCOM(4, 0);
